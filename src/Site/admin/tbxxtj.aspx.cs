@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace Site.admin {
+    public partial class TableInfoReport : System.Web.UI.Page {
+        protected void Page_Load(object sender, EventArgs e) {
+            if (Session["admin"] == null) {
+
+                Response.Write("<script language='javascript'>alert('登录超时');top.location.href='dl.aspx';</script>");
+                Response.End();
+
+            } 
+        }
+    }
+}

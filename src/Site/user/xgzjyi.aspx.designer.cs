@@ -1,0 +1,7 @@
+namespace Site.user
+{
+    public partial class EditRedirectPage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
