@@ -72,7 +72,6 @@ namespace Portal
             SmtpClient client = new SmtpClient();
             client.Credentials = new System.Net.NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
 
-            client.Host ="smtp.sina.com";
             object userState = message;
             try
             {

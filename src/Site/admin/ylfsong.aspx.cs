@@ -86,7 +86,6 @@ namespace Site.admin
             mm.Body = strpwd;
             System.Net.Mail.SmtpClient sc = new System.Net.Mail.SmtpClient();
             sc.Credentials = new System.Net.NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
-            sc.Host = "smtp.sina.com";
             try
             {
                 sc.Send(mm);
