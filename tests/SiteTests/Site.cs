@@ -108,6 +108,20 @@ public class Browser
         return Send(new HttpRequestMessage(HttpMethod.Get, site.BaseUrl + path));
     }
 
+    // Registers a new user through user/zhuce.aspx; the session stays signed in as that user.
+    public string Register(string name)
+    {
+        Get("user/zhuce.aspx");
+        return Post("Button1", new() { ["TextBox1"] = name, ["TextBox2"] = "pw1", ["TextBox3"] = "pw1", ["TextBox4"] = name + "@example.com", ["TextBox5"] = Text("Label1") });
+    }
+
+    // Signs the seeded admin in through admin/dl.aspx.
+    public string SignInAdmin(string password = "admin888")
+    {
+        Get("admin/dl.aspx");
+        return Post("Button1", new() { ["TextBox1"] = "admin", ["TextBox2"] = password, ["TextBox3"] = Text("Label1") });
+    }
+
     // Posts the last page's form: its hidden fields, text boxes, checked boxes and selected options,
     // with the given fields over them, and the clicked button's name (or an __EVENTTARGET for a postback).
     public string Post(string button, Dictionary<string, string> fields = null, string fileField = null, string fileName = null, byte[] file = null)
