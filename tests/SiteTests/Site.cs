@@ -97,6 +97,7 @@ public class Browser
     private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true });
     public string Page;
     public Uri Url;
+    public HttpStatusCode Status;
 
     public Browser(Site site)
     {
@@ -147,6 +148,7 @@ public class Browser
     {
         var response = client.SendAsync(request).Result;
         Url = response.RequestMessage.RequestUri;
+        Status = response.StatusCode;
         Page = response.Content.ReadAsStringAsync().Result;
         return Page;
     }

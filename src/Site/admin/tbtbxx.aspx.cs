@@ -39,6 +39,9 @@ namespace Site.admin
             string full = Path.GetFullPath(Path.Combine(basedir, name));
             if (!full.StartsWith(basedir, StringComparison.OrdinalIgnoreCase))
             {
+                // Mono answers an exception thrown by a page with 500, so the 400 is sent here.
+                Response.StatusCode = 400;
+                Response.End();
                 throw new HttpException(400, "文件名无效");
             }
             return full;
