@@ -53,7 +53,7 @@ public class AdminTests
     [Fact]
     public void TheUserListShowsTwentyNewestFirstAPage()
     {
-        site.Sql("insert into userlog(username,vip,sd) values " + string.Join(",", Enumerable.Range(1, 21).Select(i => $"('yhpg{i:00}','no','no')")));
+        site.Sql("insert into userlog(username,email,vip,sd) values " + string.Join(",", Enumerable.Range(1, 21).Select(i => $"('yhpg{i:00}','yhpg{i:00}@example.com','no','no')")));
         var admin = Admin();
         admin.Get("admin/yhgl.aspx");
         int pages = (int.Parse(site.Sql("select count(*) from userlog")) + 19) / 20;

@@ -33,14 +33,14 @@ namespace Site.user
                     // ordinary editor.
                     if (readery["vip"].ToString()=="yes")
                     {
-                        // Response.Redirect ends the request by default, so code after it in this
-                        // branch does not run.
-                        Response.Redirect("xxxgvip.aspx?id="+Request["id"]+"&bs=edit");
+                        // Redirect without ending the request, so that the reader and the connection
+                        // below are still closed.
+                        Response.Redirect("xxxgvip.aspx?id="+Request["id"]+"&bs=edit", false);
                         
                     }
                     else
                     {
-                        Response.Redirect("xxxg.aspx?id="+Request["id"]+"&bs=edit");
+                        Response.Redirect("xxxg.aspx?id="+Request["id"]+"&bs=edit", false);
 
                        
                     }
