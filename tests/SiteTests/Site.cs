@@ -36,7 +36,8 @@ public sealed class Site : IDisposable
             {
                 if (client.GetAsync(BaseUrl + "book.aspx").Result.IsSuccessStatusCode) break;
             }
-            catch (AggregateException) when (DateTime.Now < end && !process.HasExited) { }
+            catch (AggregateException) { }
+            if (DateTime.Now > end || process.HasExited) throw new Exception("The site did not start.");
         }
     }
 
