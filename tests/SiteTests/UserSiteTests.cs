@@ -72,14 +72,14 @@ public class UserSiteTests
         user.Get("user/wzxg.aspx?typ=edit&id=" + id);
         Assert.Contains("value=\"改前的站\"", user.Page);
         Assert.Contains("<option selected=\"selected\" value=\"购物\">", user.Page);
-        var edit = new System.Collections.Generic.Dictionary<string, string> { ["TextBox2"] = "改后的站", ["TextBox3"] = "http://www.example.org/", ["DropDownList1"] = "娱乐", ["DropDownList2"] = "广州", ["TextBox1"] = "新简介", ["TextBox4"] = "1" };
+        var edit = new System.Collections.Generic.Dictionary<string, string> { ["TextBox2"] = "改后的站", ["TextBox3"] = "http://www.example.org/", ["DropDownList1"] = "新闻", ["DropDownList2"] = "北京", ["TextBox1"] = "新简介", ["TextBox4"] = "1" };
         Assert.Contains("请阅读协议", user.Post("Button1", edit));
         edit["CheckBox1"] = "on";
         Assert.Contains("验证码错误", user.Post("Button1", edit));
         Assert.Equal("改前的站|yes", site.Sql("select title,sh from tjwz where id=" + id));
         edit["TextBox4"] = user.Text("Label2");
         Assert.Contains("更新成功", user.Post("Button1", edit));
-        Assert.Equal("改后的站|http://www.example.org/|娱乐|广州|新简介|no", site.Sql("select title,strurl,leib,dizhi,jianjie,sh from tjwz where id=" + id));
+        Assert.Equal("改后的站|http://www.example.org/|新闻|北京|新简介|no", site.Sql("select title,strurl,leib,dizhi,jianjie,sh from tjwz where id=" + id));
     }
 
     [Fact]

@@ -10,11 +10,13 @@
 <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TextBox3" ErrorMessage="请输入网站地址" />
 <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="TextBox3" ValidationExpression="http(s)?://([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?" ErrorMessage="网址格式不正确" /><br />
 网站类别：<asp:DropDownList ID="DropDownList1" runat="server">
+<asp:ListItem>请选择</asp:ListItem>
 <asp:ListItem>新闻</asp:ListItem>
 <asp:ListItem>购物</asp:ListItem>
 <asp:ListItem>娱乐</asp:ListItem>
 </asp:DropDownList><br />
 所在城市：<asp:DropDownList ID="DropDownList2" runat="server">
+<asp:ListItem>请选择</asp:ListItem>
 <asp:ListItem>北京</asp:ListItem>
 <asp:ListItem>上海</asp:ListItem>
 <asp:ListItem>广州</asp:ListItem>
