@@ -58,7 +58,6 @@ namespace Portal
         {
 
             MailMessage message = new MailMessage();
-            message.To.Add( strmail); //接收者邮件集合
             message.From = new MailAddress("noreply@portal.example", "Site Mailer", System.Text.Encoding.UTF8);
             //"发件人，可以虚构一个做为发件地址的电子邮件地址,后面必须跟上发件人的名称,以免被当做垃圾邮件退回) //发件人
             message.Subject = "机缘分类信息网"; //邮件标题
@@ -75,6 +74,7 @@ namespace Portal
             object userState = message;
             try
             {
+                message.To.Add( strmail); //接收者邮件集合
                 client.Send(message);
                 Response.Write("<script language='javascript'>alert('发送成功');window.location.href='forget_PWD.aspx';</script>");
             }

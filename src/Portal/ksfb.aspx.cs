@@ -56,10 +56,11 @@ namespace Portal {
                 if (pathok) {
                     string hz = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
                     string[] zlei = { ".jpg", ".jpeg", ".gif", ".png", ".GIF" };
+                    this.ViewState["wname"] = "ggad";//不是图片时不带图片发布
                     for (int i = 0; i < zlei.Length; i++) {
                         if (hz == zlei[i]) {
                             string uppathfl = Server.MapPath("~/up/");
-                            hz = System.DateTime.Now.ToString("yyyyMMddhhmmss") + hz;
+                            hz = System.DateTime.Now.ToString("yyyyMMddHHmmss") + hz;
                             FileUpload1.SaveAs(uppathfl + hz);
                             this.ViewState["wname"] = hz;
                         }

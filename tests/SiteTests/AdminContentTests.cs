@@ -78,6 +78,9 @@ public class AdminContentTests
         admin.Post("$DropDownList1", new() { ["DropDownList1"] = "广州" });
         Assert.Contains("value=\"广州\" name=\"TextBox15\"", admin.Page);
         var fields = new System.Collections.Generic.Dictionary<string, string> { ["TextBox1"] = "改后八", ["DropDownList3"] = "家具", ["FreeTextBox1"] = "<p>新正文八</p>", ["TextBox11"] = "1" };
+        Assert.Contains("更新成功", admin.Post("Button1", fields, "FileUpload1", "n.pdf", new byte[] { 1 }));
+        Assert.Equal("old8.jpg", site.Sql("select img from jyxxb where id=" + id));
+        Assert.True(File.Exists(Path.Combine(up, "old8.jpg")));
         Assert.Contains("更新成功", admin.Post("Button1", fields, "FileUpload1", "n.png", new byte[] { 1, 2, 3 }));
         var row = site.Sql("select title,dlei,xlei,neirong,city,sh,img from jyxxb where id=" + id).Split('|');
         Assert.Equal("改后八|二手|家具|<p>新正文八</p>|广州|yes", string.Join("|", row.Take(6)));
@@ -93,15 +96,16 @@ public class AdminContentTests
     public void BulkMailGoesToEveryUserAndToEveryListedAddress()
     {
         new Browser(site).Register("mailuser8");
+        site.Sql("insert into userlog(username,email) values('mailbad8','mailbad8')");
         var admin = Admin();
         admin.Get("admin/ylfsong.aspx");
         Assert.Equal("list1@example.com,list2@example.com", admin.Text("TextBox1").Trim());
         Assert.Contains("欢迎光临本站", admin.Text("FreeTextBox1"));
-        Assert.Contains("发送成功", admin.Post("Button1", new() { ["FreeTextBox1"] = "<p>群发一</p>", ["TextBox2"] = "通知" }));
+        Assert.Contains("alert('发送失败')", admin.Post("Button1", new() { ["FreeTextBox1"] = "<p>群发一</p>", ["TextBox2"] = "通知" }));
         string one = Convert.ToBase64String(Encoding.UTF8.GetBytes("<p>群发一</p>"));
         Assert.Contains(site.Mails(), m => m.Contains("\nTo: mailuser8@example.com") && m.Contains(one));
         admin.Get("admin/ylfsong.aspx");
-        Assert.Contains("发送成功", admin.Post("Button2", new() { ["TextBox1"] = "b8a@example.com,b8b@example.com", ["FreeTextBox1"] = "<p>群发二</p>" }));
+        Assert.Contains("发送成功", admin.Post("Button2", new() { ["TextBox1"] = "b8a@example.com,,b8b@example.com,", ["FreeTextBox1"] = "<p>群发二</p>" }));
         string two = Convert.ToBase64String(Encoding.UTF8.GetBytes("<p>群发二</p>"));
         foreach (var to in new[] { "b8a@example.com", "b8b@example.com" })
             Assert.Contains(site.Mails(), m => m.Contains("\nTo: " + to) && m.Contains(two));
@@ -139,12 +143,12 @@ public class AdminContentTests
     {
         File.WriteAllText(Path.Combine(site.Folder, "taobao", "tbtext", "48.txt"), "");
         var admin = Admin();
-        admin.Get("admin/tbtbxx.aspx?id=48&lei=" + Uri.EscapeDataString("文章八"));
+        admin.Get("admin/tbtbxx.aspx?id=48&lei=" + Uri.EscapeDataString("文章<八>"));
         Assert.Contains("../taobao/htm/48.htm", admin.Text("Label2"));
         Assert.Contains("生成成功", admin.Post("Button1", new() { ["TextBox1"] = "<p>正文八</p>" }));
         Assert.Equal("<p>正文八</p>", Gb("taobao/tbtext/48.txt"));
         string page = Gb("taobao/htm/48.htm");
-        Assert.Contains("<title>文章八</title>", page);
+        Assert.Contains("<title>文章&lt;八&gt;</title>", page);
         Assert.Contains("<div><p>正文八</p></div>", page);
         admin.Get("admin/tbtbxx.aspx?id=../htm/48&lei=x");
         Assert.Equal(HttpStatusCode.BadRequest, admin.Status);

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -36,6 +37,25 @@ public class AdminTests
         var visitor = new Browser(site);
         foreach (var page in new[] { "adminmain", "tbxxtj", "yhgl", "yhxg", "tpgl", "jbgl", "wzsh", "lbtj", "mimaxg" })
             Assert.Contains("登录超时", visitor.Get("admin/" + page + ".aspx"));
+    }
+
+    [Fact]
+    public void APostBackWithoutSignInChangesNothing()
+    {
+        new Browser(site).Register("yhxg2");
+        string user = site.Sql("select id from userlog where username='yhxg2'");
+        string book = site.Sql("insert into book(title,sh) values('回复前','no'); select last_insert_rowid();");
+        File.WriteAllText(Path.Combine(site.Folder, "taobao", "tbtext", "47.txt"), "旧文");
+        var admin = Admin();
+        foreach (var (page, button) in new[] { ("yhxg.aspx?id=" + user, "Button2"), ("huifu.aspx?id=" + book, "Button1"), ("tbtbxx.aspx?id=47&lei=x", "Button1") })
+        {
+            admin.Get("admin/" + page);
+            var visitor = new Browser(site) { Page = admin.Page, Url = admin.Url };
+            Assert.Contains("登录超时", visitor.Post(button, new() { ["TextBox1"] = "改了" }));
+        }
+        Assert.Equal(user, site.Sql("select id from userlog where id=" + user));
+        Assert.Equal("", site.Sql("select huifu from book where id=" + book));
+        Assert.Equal("旧文", File.ReadAllText(Path.Combine(site.Folder, "taobao", "tbtext", "47.txt")));
     }
 
     [Fact]
@@ -126,16 +146,16 @@ public class AdminTests
     [Fact]
     public void TheSiteReviewListSwitchesBetweenApprovedAndWaiting()
     {
-        site.Sql("insert into tjwz(title,strurl,sh,biaoshi) values ('已审的站','http://a.example/','yes','u'), ('待审的站','http://b.example/','no','u')");
+        site.Sql("insert into tjwz(title,strurl,sh,biaoshi) values ('已审的站','http://a.example/','yes','u'), ('待审<站>','http://b.example/','no','u')");
         var admin = Admin();
         admin.Get("admin/wzsh.aspx");
-        Assert.Contains("待审的站", admin.Page);
+        Assert.Contains("待审&lt;站&gt;", admin.Page);
         Assert.DoesNotContain("已审的站", admin.Page);
         admin.Post("$RadioButton1", new() { ["sh"] = "RadioButton1" });
         Assert.Contains("已审的站", admin.Page);
-        Assert.DoesNotContain("待审的站", admin.Page);
+        Assert.DoesNotContain("待审", admin.Page);
         admin.Post("$RadioButton2", new() { ["sh"] = "RadioButton2" });
-        Assert.Contains("待审的站", admin.Page);
+        Assert.Contains("待审&lt;站&gt;", admin.Page);
         Assert.DoesNotContain("已审的站", admin.Page);
     }
 

@@ -38,10 +38,10 @@ public class DirectoryTests
         string hidden = AddSites("详情未审", 1, "购物", "上海", "no");
         var visitor = new Browser(site);
         visitor.Get("flxx/detail.aspx?id=" + id);
-        Assert.Equal("<a href=http://s31.example.com target=_blank>详情站点31</a>", visitor.Text("Label1"));
+        Assert.Equal("<a href=\"http://s31.example.com\" target=_blank>详情站点31</a>", visitor.Text("Label1"));
         Assert.Contains(">http://s31.example.com</a>", visitor.Text("Label2"));
-        Assert.Contains("href=hymore.aspx?lei=购物 ", visitor.Text("Label3"));
-        Assert.Contains("href=dzmore.aspx?lei=上海 ", visitor.Text("Label4"));
+        Assert.Contains("href=\"hymore.aspx?lei=购物\"", visitor.Text("Label3"));
+        Assert.Contains("href=\"dzmore.aspx?lei=上海\"", visitor.Text("Label4"));
         Assert.Equal("详情站点简介", visitor.Text("Label5"));
         Assert.Contains("<title>详情站点31", visitor.Page);
         Assert.Contains("href=\"http://s31.example.com\"", visitor.Page);
@@ -58,6 +58,23 @@ public class DirectoryTests
         visitor.Get("flxx/detail.aspx?id=" + hidden);
         Assert.Equal("", visitor.Text("Label1"));
         Assert.DoesNotContain("详情未审", visitor.Page);
+    }
+
+    [Fact]
+    public void NamesAndTitlesWithMarkupCharactersAreShownAsText()
+    {
+        string id = AddSites("甲&乙<站>", 1, "R&D <新>", "R&D <新>", "yes");
+        var visitor = new Browser(site);
+        foreach (var page in new[] { "hymore", "dzmore" })
+        {
+            visitor.Get("flxx/" + page + ".aspx?lei=" + System.Uri.EscapeDataString("R&D <新>"));
+            Assert.Contains("<span id=\"Label3\">R&amp;D &lt;新&gt;</span>", visitor.Page);
+            Assert.Contains(">甲&amp;乙&lt;站&gt;01</a>", visitor.Page);
+        }
+        visitor.Get("flxx/detail.aspx?id=" + id);
+        Assert.Contains("<a href=\"hymore.aspx?lei=R&amp;D &lt;新&gt;\" target=_blank>R&amp;D &lt;新&gt;</a>", visitor.Page);
+        Assert.Contains("<title>甲&amp;乙&lt;站&gt;01", visitor.Page);
+        Assert.Contains(">甲&amp;乙&lt;站&gt;01</a>", visitor.Page);
     }
 
     [Fact]

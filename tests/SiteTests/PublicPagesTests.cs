@@ -107,6 +107,9 @@ public class PublicPagesTests
         Assert.Contains("发布成功/等待审核", visitor.Post("Button1", Listing("无图快速信息", visitor)));
         Assert.Equal("房产|出租|no|ggad|北京|联系人甲|游客|no",
             site.Sql("select dlei,xlei,tj,img,city,lianxiren,biaoshi,sh from jyxxb where title='无图快速信息'"));
+        visitor.Get("ksfb.aspx");
+        Assert.Contains("发布成功/等待审核", visitor.Post("Button1", Listing("非图快速信息", visitor), "FileUpload1", "a.pdf", new byte[] { 1 }));
+        Assert.Equal("ggad", site.Sql("select img from jyxxb where title='非图快速信息'"));
     }
 
     [Fact]

@@ -105,9 +105,12 @@ public class Browser
         this.site = site;
     }
 
-    public string Get(string path)
+    // via: a Via header, as a proxy adds.
+    public string Get(string path, string via = null)
     {
-        return Send(new HttpRequestMessage(HttpMethod.Get, site.BaseUrl + path));
+        var request = new HttpRequestMessage(HttpMethod.Get, site.BaseUrl + path);
+        if (via != null) request.Headers.Add("Via", via);
+        return Send(request);
     }
 
     // Registers a new user through user/zhuce.aspx; the session stays signed in as that user.

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net;
 using Xunit;
 
 [Collection("site")]
@@ -71,6 +72,24 @@ public class UserListingTests
     }
 
     [Fact]
+    public void APostBackAfterTheSessionEndsChangesNothing()
+    {
+        var user = User("ul超时", vip: true);
+        string id = Listing("ul超时", "ul超时信息", "ul超时.jpg");
+        string wz = site.Sql("insert into tjwz(title,sh,biaoshi) values('ul超时站','yes','ul超时'); select last_insert_rowid();");
+        foreach (var (page, button) in new[] { ("usermain.aspx", "Button1"), ("xxxgvip.aspx?bs=edit&id=" + id, "Button2"), ("wzxg.aspx?typ=edit&id=" + wz, "Button1"), ("ckly.aspx", "$LinkButton3") })
+        {
+            user.Get("user/" + page);
+            var expired = new Browser(site) { Page = user.Page, Url = user.Url };
+            expired.Post(button, new() { ["TextBox2"] = "改了", ["CheckBox1"] = "on", ["TextBox4"] = user.Text("Label2") ?? "" });
+            Assert.Equal(HttpStatusCode.OK, expired.Status);
+            Assert.Contains("登录超时", expired.Page);
+        }
+        Assert.True(Picture("ul超时.jpg"));
+        Assert.Equal("ul超时站", site.Sql("select title from tjwz where id=" + wz));
+    }
+
+    [Fact]
     public void APasswordChangeNeedsTheOldPasswordAndTwiceTheNewOne()
     {
         var user = User("ul密码");
@@ -90,7 +109,8 @@ public class UserListingTests
     public void AUserPublishesAListingWithAPicture()
     {
         var user = User("ul发布");
-        user.Get("user/userxxfb.aspx");
+        user.Get("user/userxxfb.aspx", via: "1.1 proxy");
+        Assert.Equal("127.0.0.1", user.Text("Label2"));
         Assert.Contains("value=\"ul发布@example.com\"", user.Page);
         user.Post("$DropDownList2", new() { ["DropDownList2"] = "2" });
         var answer = user.Post("Button1", new() { ["TextBox1"] = "ul发布信息", ["DropDownList3"] = "兼职", ["TextBox13"] = "内容", ["TextBox6"] = "k", ["TextBox5"] = "d", ["TextBox9"] = "30" }, "FileUpload1", "a.jpg", new byte[] { 1, 2, 3 });
@@ -99,6 +119,9 @@ public class UserListingTests
         Assert.Equal("招聘|兼职|内容|ul发布@example.com|ul发布|no", string.Join("|", row[..6]));
         Assert.EndsWith(".jpg", row[6]);
         Assert.True(Picture(row[6]));
+        user.Get("user/userxxfb.aspx");
+        Assert.Contains("发布成功", user.Post("Button1", new() { ["TextBox1"] = "ul发布无图", ["TextBox13"] = "内容", ["TextBox6"] = "k", ["TextBox5"] = "d", ["TextBox9"] = "30" }, "FileUpload1", "a.pdf", new byte[] { 1 }));
+        Assert.Equal("ggad", site.Sql("select img from jyxxb where title='ul发布无图'"));
     }
 
     [Fact]
@@ -106,7 +129,7 @@ public class UserListingTests
     {
         var user = User("ulVIP发布", vip: true);
         user.Get("user/xxfbvip.aspx");
-        var answer = user.Post("Button1", new() { ["TextBox1"] = "ulVIP信息", ["FreeTextBox1"] = "<p>粗<b>体</b></p>", ["TextBox6"] = "k", ["TextBox5"] = "d", ["TextBox9"] = "30" });
+        var answer = user.Post("Button1", new() { ["TextBox1"] = "ulVIP信息", ["FreeTextBox1"] = "<p>粗<b>体</b></p>", ["TextBox6"] = "k", ["TextBox5"] = "d", ["TextBox9"] = "30" }, "FileUpload1", "a.pdf", new byte[] { 1 });
         Assert.Contains("发布成功", answer);
         Assert.Equal("<p>粗<b>体</b></p>|ggad|ulVIP发布|no", site.Sql("select neirong,img,biaoshi,sh from jyxxb where title='ulVIP信息'"));
     }
@@ -135,7 +158,11 @@ public class UserListingTests
         Assert.Contains("src=\"../up/ul修改旧.jpg\"", user.Page);
         user.Post("$DropDownList2", new() { ["DropDownList2"] = "二手" });
         Assert.Contains("<option value=\"家具\">", user.Page);
-        var answer = user.Post("Button1", new() { ["TextBox1"] = "ul修改后", ["DropDownList3"] = "家具", ["FreeTextBox1"] = "<i>新</i>" }, "FileUpload1", "b.png", new byte[] { 4 });
+        var fields = new System.Collections.Generic.Dictionary<string, string> { ["TextBox1"] = "ul修改后", ["DropDownList3"] = "家具", ["FreeTextBox1"] = "<i>新</i>" };
+        Assert.Contains("发布成功", user.Post("Button1", fields, "FileUpload1", "b.pdf", new byte[] { 4 }));
+        Assert.Equal("ul修改旧.jpg", site.Sql("select img from jyxxb where id=" + id));
+        Assert.True(Picture("ul修改旧.jpg"));
+        var answer = user.Post("Button1", fields, "FileUpload1", "b.png", new byte[] { 4 });
         Assert.Contains("发布成功", answer);
         var row = site.Sql("select title,dlei,xlei,neirong,sh,img from jyxxb where id=" + id).Split('|');
         Assert.Equal("ul修改后|二手|家具|<i>新</i>|no", string.Join("|", row[..5]));

@@ -95,6 +95,21 @@ public class UserSiteTests
     }
 
     [Fact]
+    public void AnotherUsersSiteIsNeitherDeletedNorEdited()
+    {
+        var owner = new Browser(site);
+        owner.Register("wzowner");
+        Send(owner, "别人的站");
+        string id = Id("别人的站");
+        var user = new Browser(site);
+        user.Register("wzstranger");
+        Assert.Contains("删除失败", user.Get("user/wzxg.aspx?typ=del&id=" + id));
+        user.Get("user/wzxg.aspx?typ=edit&id=" + id);
+        user.Post("Button1", new() { ["TextBox2"] = "改了的站", ["TextBox3"] = "http://www.example.org/", ["TextBox1"] = "x", ["CheckBox1"] = "on", ["TextBox4"] = user.Text("Label2") });
+        Assert.Equal("别人的站|wzowner", site.Sql("select title,biaoshi from tjwz where id=" + id));
+    }
+
+    [Fact]
     public void TheMessagesPageShowsTheUsersApprovedMessagesFifteenAPage()
     {
         var user = new Browser(site);

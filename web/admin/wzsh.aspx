@@ -11,8 +11,8 @@
 <asp:DataList ID="DataList1" runat="server">
 <HeaderTemplate>网站名称 / 类别 / 城市 / 简介 / 推荐人</HeaderTemplate>
 <ItemTemplate>
-<a href='<%# Eval("strurl") %>' target="_blank"><%# Eval("title") %></a>
-<%# Eval("leib") %> <%# Eval("dizhi") %> <%# Eval("jianjie") %> <%# Eval("biaoshi") %>
+<a href='<%# Server.HtmlEncode(Eval("strurl").ToString()) %>' target="_blank"><%# Server.HtmlEncode(Eval("title").ToString()) %></a>
+<%# Eval("leib") %> <%# Eval("dizhi") %> <%# Server.HtmlEncode(Eval("jianjie").ToString()) %> <%# Eval("biaoshi") %>
 </ItemTemplate>
 </asp:DataList>
 共<asp:Label ID="Label1" runat="server" />页 第<asp:Label ID="Label2" runat="server" />页

@@ -15,7 +15,7 @@
 <hr />
 随机推荐：
 <asp:DataList ID="DataList4" runat="server" RepeatColumns="3">
-<ItemTemplate><a href='detail.aspx?id=<%# Eval("id") %>'><%# Eval("title") %></a></ItemTemplate>
+<ItemTemplate><a href='detail.aspx?id=<%# Eval("id") %>'><%# Server.HtmlEncode(Eval("title").ToString()) %></a></ItemTemplate>
 </asp:DataList>
 网站类别：
 <asp:DataList ID="DataList2" runat="server" RepeatDirection="Horizontal">

@@ -17,7 +17,7 @@
 <hr />
 城市：<asp:Label ID="Label3" runat="server" />
 <asp:DataList ID="DataList3" runat="server" RepeatColumns="5">
-<ItemTemplate><a href='detail.aspx?id=<%# Eval("id") %>'><%# Eval("title") %></a></ItemTemplate>
+<ItemTemplate><a href='detail.aspx?id=<%# Eval("id") %>'><%# Server.HtmlEncode(Eval("title").ToString()) %></a></ItemTemplate>
 </asp:DataList>
 共<asp:Label ID="Label1" runat="server" />页
 第<asp:Label ID="Label2" runat="server" />页

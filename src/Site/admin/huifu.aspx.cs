@@ -21,6 +21,7 @@ namespace Site.admin
             if (Session["admin"] == null)
             {
                 Response.Write("<script language='javascript'>alert('登录超时');top.location.href='dl.aspx';</script>");
+                Response.End();
             }
             else if (!this.IsPostBack)
             {

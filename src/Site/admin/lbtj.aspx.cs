@@ -38,7 +38,7 @@ namespace Site.admin
             DataAccess mydb = new DataAccess();
             mydb.Gettj("insert into dlei(dalei) values('"+sqlstr(TextBox1.Text)+"')");
             Response.Write("ok");
-            Response.Redirect("lbtj.aspx");
+            Response.Redirect("lbtj.aspx", false);
             mydb.close();
         }
         protected void Button2_Click(object sender, EventArgs e)
@@ -46,7 +46,7 @@ namespace Site.admin
             DataAccess mydb = new DataAccess();
             mydb.Gettj("insert into xlei(xiaolei,biaoshi) values('" + sqlstr(TextBox2.Text) + "','" + sqlstr(DropDownList1.SelectedValue) + "')");
             Response.Write("ok");
-            Response.Redirect("lbtj.aspx");
+            Response.Redirect("lbtj.aspx", false);
             mydb.close();
 
         }

@@ -22,14 +22,14 @@ namespace Site.admin
             if (Session["admin"] == null)
             {
                 Response.Write("<script language='javascript'>alert('登录超时');top.location.href='dl.aspx';</script>");
-
+                Response.End();
             }
             else if (!this.IsPostBack)
             {
                 string tid;
                 tid = Request["id"];
                 readshow(tid, TextBox1);
-                Label1.Text = Request["lei"];
+                Label1.Text = Server.HtmlEncode(Request["lei"]);
                 Label2.Text = "<a  href=../taobao/htm/" + tid + ".htm target=_blank>查看</a>";
             }
         }

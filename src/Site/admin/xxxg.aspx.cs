@@ -133,16 +133,16 @@ namespace Site.admin {
 
         protected void Button1_Click(object sender, EventArgs e) {
             if (FileUpload1.HasFile) {
-                if (System.IO.File.Exists(Server.MapPath("~/up/" + this.ViewState["img"].ToString()))) { System.IO.File.Delete(Server.MapPath("~/up/" + this.ViewState["img"].ToString())); }
-
                 bool pathok = pathwj();
                 if (pathok) {
                     string hz = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
                     string[] zlei = { ".jpg", ".jpeg", ".gif", ".png", ".GIF" };
+                    this.ViewState["wname"] = this.ViewState["img"];//不是图片时保留原有的图片
                     for (int i = 0; i < zlei.Length; i++) {
                         if (hz == zlei[i]) {
+                            if (System.IO.File.Exists(Server.MapPath("~/up/" + this.ViewState["img"].ToString()))) { System.IO.File.Delete(Server.MapPath("~/up/" + this.ViewState["img"].ToString())); }
                             string uppathfl = Server.MapPath("~/up/");
-                            hz = System.DateTime.Now.ToString("yyyyMMddhhmmss") + hz;
+                            hz = System.DateTime.Now.ToString("yyyyMMddHHmmss") + hz;
                             FileUpload1.SaveAs(uppathfl + hz);
                             this.ViewState["wname"] = hz;
                         }
@@ -158,7 +158,7 @@ namespace Site.admin {
                     DataAccess shujuku = new DataAccess();
                     int fh = shujuku.Gettj("update jyxxb set title='" + safestr(TextBox1.Text) + "',dlei='" + safestr(DropDownList2.SelectedItem.Text) + "',xlei='" + safestr(DropDownList3.SelectedValue) + "',tj='" + tjflag + "',neirong='" + safestr(FreeTextBox1.Text) + "',gjz='" + safestr(TextBox6.Text) + "',miaoshu='" + safestr(TextBox5.Text) + "',lianxiren='" + safestr(TextBox4.Text) + "',lianxitel='" + safestr(TextBox2.Text) + "',shouji='" + safestr(TextBox8.Text) + "',msn='" + safestr(TextBox10.Text) + "',qq='" + safestr(TextBox3.Text) + "',email='" + safestr(TextBox7.Text) + "',city='" + safestr(TextBox15.Text) + "',adress='" + safestr(TextBox14.Text) + "',guoqi='" + safestr(TextBox9.Text) + "',ip='" + safestr(Label2.Text) + "',sh='yes',img='" + this.ViewState["wname"].ToString() + "' where id=" + safeid(Request["id"]));
                     if (fh > 0) {
-                        Response.Write("<script language='javascript'>alert('更新成功');window.location.href='yjxxsh.aspx?id=" + Request["tid"] + "';</script>");
+                        Response.Write("<script language='javascript'>alert('更新成功');window.location.href='yjxxsh.aspx?id=" + safeid(Request["tid"]) + "';</script>");
                     } else {
                         ClientScript.RegisterClientScriptBlock(this.GetType(), "tc", "<script language='javascript'>alert('更新失败');</script>");
                     }
@@ -178,7 +178,7 @@ namespace Site.admin {
                 DataAccess shujuku = new DataAccess();
                 int fh = shujuku.Gettj("update jyxxb set title='" + safestr(TextBox1.Text) + "',dlei='" + safestr(DropDownList2.SelectedItem.Text) + "',xlei='" + safestr(DropDownList3.SelectedValue) + "',tj='" + tjflag + "',neirong='" + safestr(FreeTextBox1.Text) + "',gjz='" + safestr(TextBox6.Text) + "',miaoshu='" + safestr(TextBox5.Text) + "',lianxiren='" + safestr(TextBox4.Text) + "',lianxitel='" + safestr(TextBox2.Text) + "',shouji='" + safestr(TextBox8.Text) + "',msn='" + safestr(TextBox10.Text) + "',qq='" + safestr(TextBox3.Text) + "',email='" + safestr(TextBox7.Text) + "',city='" + safestr(TextBox15.Text) + "',adress='" + safestr(TextBox14.Text) + "',guoqi='" + safestr(TextBox9.Text) + "',ip='" + safestr(Label2.Text) + "',sh='yes' where id=" + safeid(Request["id"]));
                 if (fh > 0) {
-                    Response.Write("<script language='javascript'>alert('更新成功');window.location.href='yjxxsh.aspx?id=" + Request["tid"] + "';</script>");
+                    Response.Write("<script language='javascript'>alert('更新成功');window.location.href='yjxxsh.aspx?id=" + safeid(Request["tid"]) + "';</script>");
                 } else {
                     ClientScript.RegisterClientScriptBlock(this.GetType(), "tc", "<script language='javascript'>alert('更新失败');</script>");
                 }

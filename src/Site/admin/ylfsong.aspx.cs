@@ -19,6 +19,7 @@ namespace Site.admin
         protected TextBox TextBox2;
         protected TextBox TextBox3;
         protected Button Button2;
+        private bool fsshibai = false;//有邮件发送失败
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -69,13 +70,12 @@ namespace Site.admin
             }
             dr.Close();
             db.close();
-            Response.Write("<script language='javascript'>alert('发送成功');window.location.href='ylfsong.aspx';</script>");
+            Response.Write("<script language='javascript'>alert('" + (fsshibai ? "发送失败" : "发送成功") + "');window.location.href='ylfsong.aspx';</script>");
         }
         /*发送e-mail 的方法*/
         private void fmail(string strpwd, string strmail)
         {
             System.Net.Mail.MailMessage mm = new System.Net.Mail.MailMessage();
-            mm.To.Add(strmail);
             mm.From = new System.Net.Mail.MailAddress("sender@portal.example", TextBox3.Text, System.Text.Encoding.UTF8);
             mm.Subject = TextBox2.Text;
             mm.SubjectEncoding = System.Text.Encoding.UTF8;
@@ -88,24 +88,26 @@ namespace Site.admin
             sc.Credentials = new System.Net.NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
             try
             {
+                mm.To.Add(strmail);
                 sc.Send(mm);
             }
             catch
             {
                 Response.Write("发送失败");
+                fsshibai = true;
             }
         }
         //选择发送
         protected void Button2_Click(object sender, EventArgs e)
         {
             string eee = TextBox1.Text;
-            string[] ss = eee.Split(',');
+            string[] ss = eee.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int loubian = ss.Length;
             for (int i = 0; i < loubian; i++)
             {
                 fmail(FreeTextBox1.Text, ss[i]);
             }
-            Response.Write("<script language='javascript'>alert('发送成功');window.location.href='ylfsong.aspx';</script>");
+            Response.Write("<script language='javascript'>alert('" + (fsshibai ? "发送失败" : "发送成功") + "');window.location.href='ylfsong.aspx';</script>");
         }
     }
 }

@@ -34,6 +34,7 @@ namespace Site.user
             if (Session["useradmin"] == null)
             {
                 Response.Write("<script language='javascript'>alert('登录超时');top.location.href='../delu.aspx';</script>");
+                Response.End();
             }
             else
             {
@@ -55,7 +56,9 @@ namespace Site.user
         private void show()
         {
             DataAccess db = new DataAccess();
-            OleDbDataReader dr = db.GetdataReader("select * from tjwz where id=" + Convert.ToInt32(Request["id"]));
+            OleDbCommand cmd = new OleDbCommand("select * from tjwz where id=" + Convert.ToInt32(Request["id"]) + " and biaoshi=?", db.con);
+            cmd.Parameters.AddWithValue("@biaoshi", Session["useradmin"].ToString());
+            OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
             {
                 TextBox2.Text = dr["title"].ToString();
@@ -69,7 +72,9 @@ namespace Site.user
         private void delshow()
         {
             DataAccess db = new DataAccess();
-            int a = db.Gettj("delete from tjwz where id=" + Convert.ToInt32(Request["id"]));
+            OleDbCommand cmd = new OleDbCommand("delete from tjwz where id=" + Convert.ToInt32(Request["id"]) + " and biaoshi=?", db.con);
+            cmd.Parameters.AddWithValue("@biaoshi", Session["useradmin"].ToString());
+            int a = cmd.ExecuteNonQuery();
             if (a > 0)
             {
                 Response.Write("<script language='javascript'>alert('删除成功');window.location.href='wztjgl.aspx';</script>");
@@ -86,9 +91,11 @@ namespace Site.user
             {
                 if (TextBox4.Text.Trim() == Label2.Text)
                 {
-                    DataAccess db = new DataAccess(); int a = db.Gettj("update tjwz set title='" + TextBox2.Text.Replace("'", "''") + "',strurl='" + TextBox3.Text.Replace("'", "''") + "',leib='"
+                    DataAccess db = new DataAccess(); OleDbCommand cmd = new OleDbCommand("update tjwz set title='" + TextBox2.Text.Replace("'", "''") + "',strurl='" + TextBox3.Text.Replace("'", "''") + "',leib='"
                         + DropDownList1.SelectedValue.Replace("'", "''") + "',dizhi='" + DropDownList2.SelectedValue.Replace("'", "''") + "',jianjie='" + TextBox1.Text.Replace("'", "''") + "',sh='no' where id="
-                        + Convert.ToInt32(Request["id"]) + "");
+                        + Convert.ToInt32(Request["id"]) + " and biaoshi=?", db.con);
+                    cmd.Parameters.AddWithValue("@biaoshi", Session["useradmin"].ToString());
+                    int a = cmd.ExecuteNonQuery();
                     if (a > 0)
                     {
                         Response.Write("<script language='javascript'>alert('更新成功');window.location.href='wztjgl.aspx';</script>");

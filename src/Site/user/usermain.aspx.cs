@@ -43,6 +43,7 @@ namespace Site.user
             if (Session["useradmin"] == null)
             {
                 Response.Write("<script language='javascript'>alert('登录超时');top.location.href='../delu.aspx';</script>");
+                Response.End();
             }
             else if (!this.IsPostBack)
             {

@@ -72,7 +72,7 @@ namespace Site.user
         {
             Random myrd = new Random();
             Label1.Text = Convert.ToString(myrd.Next(1111, 9999));
-            if ((this.Context.Request.ServerVariables["HTTP_VIA"] != null))
+            if (this.Context.Request.ServerVariables["HTTP_VIA"] != null && this.Context.Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != null)
             {
                 Label2.Text = this.Context.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
             }
@@ -133,12 +133,13 @@ namespace Site.user
                 string fname;
                 string fextension = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
                 string[] allowedExtensions = { ".jpg", ".jpeg", ".gif", ".png", ".GIF" };
+                ViewState["wname"] = "ggad";//不是图片时不带图片发布
                 for (int i = 0; i < allowedExtensions.Length; i++)
                 {
                     if (fextension == allowedExtensions[i])
                     {
                         fname = Server.MapPath("~/up/");
-                        fextension = System.DateTime.Now.ToString("yyyyMMddhhmmss") + fextension;
+                        fextension = System.DateTime.Now.ToString("yyyyMMddHHmmss") + fextension;
                         FileUpload1.SaveAs(fname + fextension);
                         ViewState["wname"] = fextension; 
 

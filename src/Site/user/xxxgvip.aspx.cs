@@ -53,6 +53,7 @@ namespace Site.user
             if (Session["useradmin"] == null)
             {
                 Response.Write("<script language='javascript'>alert('登录超时');top.location.href='../delu.aspx';</script>");
+                Response.End();
             }
             else
             {
@@ -243,22 +244,23 @@ namespace Site.user
         {
             if (FileUpload1.HasFile == true)
             {
-                if (System.IO.File.Exists(Server.MapPath("~/up/" + ViewState["img"].ToString())) == true)
-                {	//删除图片
-                    System.IO.File.Delete(Server.MapPath("~/up/" + ViewState["img"].ToString()));
-                }
                 bool tt = pathwj();
                 if (tt == true)
                 {
                     string path;
                     string ext = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
                     string[] ss = { ".jpg", ".jpeg", ".gif", ".png", ".GIF" };
+                    ViewState["wname"] = ViewState["img"];//不是图片时保留原有的图片
                     foreach (string s in ss)
                     {
                         if (ext == s)
                         {
+                            if (System.IO.File.Exists(Server.MapPath("~/up/" + ViewState["img"].ToString())) == true)
+                            {	//删除图片
+                                System.IO.File.Delete(Server.MapPath("~/up/" + ViewState["img"].ToString()));
+                            }
                             path = Server.MapPath("~/up/");
-                            ext = System.DateTime.Now.ToString("yyyyMMddhhmmss") + ext;
+                            ext = System.DateTime.Now.ToString("yyyyMMddHHmmss") + ext;
                             FileUpload1.SaveAs(path + ext);
                             ViewState["wname"] = ext;
                         }

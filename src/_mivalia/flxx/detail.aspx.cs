@@ -56,13 +56,13 @@ namespace _mivalia.flxx
             System.Data.OleDb.OleDbDataReader dr = db.GetdataReader("select * from tjwz where sh='yes' and id=" + id);
             if (dr.Read())
             {
-                this.Label1.Text = "<a href="+dr["strurl"].ToString()+" target=_blank>"+dr["title"].ToString()+"</a>";
-                this.Label2.Text = "<a href=" + dr["strurl"].ToString() + " target=_blank>" + dr["strurl"].ToString() + "</a>";
-                this.Label3.Text = "<a href=hymore.aspx?lei=" + dr["leib"].ToString() + " target=_blank>" + dr["leib"].ToString() + "</a>";
-                this.Label4.Text = "<a href=dzmore.aspx?lei=" + dr["dizhi"].ToString() + " target=_blank>" + dr["dizhi"].ToString() + "</a>";
-                this.Label5.Text = dr["jianjie"].ToString();
-                strurl = dr["strurl"].ToString().Replace("http://", "");
-                strtitle = dr["title"].ToString();
+                this.Label1.Text = "<a href=\"" + Server.HtmlEncode(dr["strurl"].ToString()) + "\" target=_blank>" + Server.HtmlEncode(dr["title"].ToString()) + "</a>";
+                this.Label2.Text = "<a href=\"" + Server.HtmlEncode(dr["strurl"].ToString()) + "\" target=_blank>" + Server.HtmlEncode(dr["strurl"].ToString()) + "</a>";
+                this.Label3.Text = "<a href=\"hymore.aspx?lei=" + Server.HtmlEncode(dr["leib"].ToString()) + "\" target=_blank>" + Server.HtmlEncode(dr["leib"].ToString()) + "</a>";
+                this.Label4.Text = "<a href=\"dzmore.aspx?lei=" + Server.HtmlEncode(dr["dizhi"].ToString()) + "\" target=_blank>" + Server.HtmlEncode(dr["dizhi"].ToString()) + "</a>";
+                this.Label5.Text = Server.HtmlEncode(dr["jianjie"].ToString());
+                strurl = Server.HtmlEncode(dr["strurl"].ToString().Replace("http://", ""));
+                strtitle = Server.HtmlEncode(dr["title"].ToString());
             }
             dr.Close();
             db.close();

@@ -13,8 +13,8 @@ namespace _mivalia.flxx {
     public partial class dzmore : System.Web.UI.Page {
         protected void Page_Load(object sender, EventArgs e) {
             if (!Page.IsPostBack) {
-                this.ViewState["lei"] = Request["lei"].ToString();
-                Label3.Text = this.ViewState["lei"].ToString();
+                this.ViewState["lei"] = Request["lei"] ?? "";
+                Label3.Text = Server.HtmlEncode(this.ViewState["lei"].ToString());
                 Label2.Text = "1";
                 infoshow();
                 show();

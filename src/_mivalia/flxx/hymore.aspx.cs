@@ -31,8 +31,8 @@ namespace _mivalia.flxx
         {
             if (!this.IsPostBack)
             {
-                ViewState["lei"] =Request["lei"].ToString();
-                Label3.Text = ViewState["lei"].ToString();
+                ViewState["lei"] =Request["lei"] ?? "";
+                Label3.Text = Server.HtmlEncode(ViewState["lei"].ToString());
                 Label2.Text = "1";
                 infoshow();
                 show();
