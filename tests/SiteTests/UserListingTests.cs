@@ -77,6 +77,7 @@ public class UserListingTests
         var user = User("ul超时", vip: true);
         string id = Listing("ul超时", "ul超时信息", "ul超时.jpg");
         string wz = site.Sql("insert into tjwz(title,sh,biaoshi) values('ul超时站','yes','ul超时'); select last_insert_rowid();");
+        site.Sql("with recursive n(i) as (select 1 union all select i+1 from n where i<16) insert into book(title,sh,biaoshi,biaoshi2) select 'ul超时留言','yes','ul超时','geren' from n");
         foreach (var (page, button) in new[] { ("usermain.aspx", "Button1"), ("xxxgvip.aspx?bs=edit&id=" + id, "Button2"), ("wzxg.aspx?typ=edit&id=" + wz, "Button1"), ("ckly.aspx", "$LinkButton3") })
         {
             user.Get("user/" + page);
