@@ -47,7 +47,7 @@ namespace Portal
 
         }
         //==================以dataset返回数据表
-        public DataSet getdateset(string str)
+        public DataSet getdataset(string str)
         {
             // A DataAdapter leaves an already open connection open after Fill.
             OleDbDataAdapter da = new OleDbDataAdapter(str, con);

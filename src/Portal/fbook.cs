@@ -31,7 +31,7 @@ namespace Portal
         private void show()
         {
             int start = Convert.ToInt32(Label2.Text);
-            DataAccess db = new DataAccess(); DataSet ds = db.getdateset("select * from book where sh='yes' " +
+            DataAccess db = new DataAccess(); DataSet ds = db.getdataset("select * from book where sh='yes' " +
                 "and biaoshi='user' and biaoshi2='user' order by id desc"); PagedDataSource px = new PagedDataSource();
             px.DataSource = ds.Tables[0].DefaultView; px.AllowPaging = true;
             px.PageSize = 15; px.CurrentPageIndex = start - 1;

@@ -33,7 +33,7 @@ namespace Site.admin
         private void show()
         {
             DataAccess db = new DataAccess();
-            DataList1.DataSource = db.getdateset("select * from tb"); DataList1.DataBind();
+            DataList1.DataSource = db.getdataset("select * from tb"); DataList1.DataBind();
             db.close();
         }
         protected void Button1_Click(object sender, EventArgs e)

@@ -33,7 +33,7 @@ namespace Site.admin
         private void show()
         {
             DataAccess db = new DataAccess();
-            DataSet ds = db.getdateset("select * from jyxxb where img<>'ggad' order by id desc");
+            DataSet ds = db.getdataset("select * from jyxxb where img<>'ggad' order by id desc");
             DataList1.DataSource = ds; DataList1.DataBind();
             db.close();
         }

@@ -24,7 +24,7 @@ namespace Site.admin
         private void show()
         {
             DataAccess db=new DataAccess();
-            DataList1.DataSource = db.getdateset("select * from jyxxb where biaoshi='" + (Request["id"] ?? "").Replace("'", "''") + "'");
+            DataList1.DataSource = db.getdataset("select * from jyxxb where biaoshi='" + (Request["id"] ?? "").Replace("'", "''") + "'");
             DataList1.DataBind();
             db.close();
         }

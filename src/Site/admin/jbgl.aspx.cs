@@ -36,7 +36,7 @@ namespace Site.admin
         {
             int pagey = Convert.ToInt32(Label2.Text);
             DataAccess conn = new DataAccess();
-            DataSet ds = conn.getdateset("select * from jb order by id desc");
+            DataSet ds = conn.getdataset("select * from jb order by id desc");
 
             //分页
             PagedDataSource page = new PagedDataSource();

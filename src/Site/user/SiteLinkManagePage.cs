@@ -35,7 +35,7 @@ namespace Site.user
         private void show()
         {
             DataAccess db = new DataAccess();
-            DataSet ds = db.getdateset("select * from tjwz where biaoshi='" + Session["useradmin"].ToString().Replace("'", "''") + "'");
+            DataSet ds = db.getdataset("select * from tjwz where biaoshi='" + Session["useradmin"].ToString().Replace("'", "''") + "'");
             DataList1.DataSource = ds; DataList1.DataBind();
             db.close();
         }

@@ -38,8 +38,8 @@ namespace _mivalia.flxx
         private void infoshow()
         {
             DataAccess db = new DataAccess();
-            DataSet ds1 = db.getdateset("select * from tl");
-            DataSet ds2 = db.getdateset("select * from city");
+            DataSet ds1 = db.getdataset("select * from tl");
+            DataSet ds2 = db.getdataset("select * from city");
             this.DataList2.DataSource = ds1;              
             DataList2.DataBind();
             this.DataList3.DataSource = ds2;
@@ -70,7 +70,7 @@ namespace _mivalia.flxx
         private void sjshow()
         {
             DataAccess db = new DataAccess();
-            DataSet ds1 = db.getdateset("select top 30 * from tjwz where sh='yes' order by Rnd(id)");
+            DataSet ds1 = db.getdataset("select top 30 * from tjwz where sh='yes' order by Rnd(id)");
             DataList4.DataSource = ds1;
             DataList4.DataBind();                
             db.close();

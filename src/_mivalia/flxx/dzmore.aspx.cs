@@ -23,9 +23,9 @@ namespace _mivalia.flxx {
         private void infoshow() {
             //取出城市
             DataAccess shujuku = new DataAccess();
-            DataList1.DataSource = shujuku.getdateset("select * from city");
+            DataList1.DataSource = shujuku.getdataset("select * from city");
             DataList1.DataBind();
-            DataList2.DataSource = shujuku.getdateset("select * from tl");
+            DataList2.DataSource = shujuku.getdataset("select * from tl");
             DataList2.DataBind();
             shujuku.close();
         }
@@ -34,7 +34,7 @@ namespace _mivalia.flxx {
             string sql = "select * from tjwz where sh='yes' and dizhi='" + this.ViewState["lei"].ToString().Replace("'", "''") + "' ";
             int ndqym = Convert.ToInt32(Label2.Text);
             DataAccess shujuku =new DataAccess();
-            DataSet sj =shujuku.getdateset(sql);
+            DataSet sj =shujuku.getdataset(sql);
             PagedDataSource fy = new PagedDataSource();
             fy.DataSource = sj.Tables[0].DefaultView;
             fy.AllowPaging = true;

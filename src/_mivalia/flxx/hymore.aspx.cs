@@ -41,10 +41,10 @@ namespace _mivalia.flxx
         private void infoshow()
         {
             DataAccess db = new DataAccess();
-            this.DataList1.DataSource = db.getdateset("select * from tl");
+            this.DataList1.DataSource = db.getdataset("select * from tl");
             DataList1.DataKeyField = "leib";
             DataList1.DataBind();
-            this.DataList2.DataSource = db.getdateset("select * from city");
+            this.DataList2.DataSource = db.getdataset("select * from city");
             DataList2.DataKeyField = "city";
             DataList2.DataBind();
             db.close();
@@ -56,7 +56,7 @@ namespace _mivalia.flxx
             int PageIndex=Convert.ToInt32(Label2.Text);
             
             DataAccess db = new DataAccess();
-            DataSet ds = db.getdateset(strsql);
+            DataSet ds = db.getdataset(strsql);
             PagedDataSource page = new System.Web.UI.WebControls.PagedDataSource();
             page.DataSource = ds.Tables[0].DefaultView;
             page.AllowPaging = true;
