@@ -53,8 +53,8 @@ namespace Site.admin
         {
             string filename = "15.txt";
             string filepath = Server.MapPath("~/text/" + filename);
-            System.Text.Encoding utf8 = System.Text.Encoding.GetEncoding("gb2312");
-            System.IO.StreamReader reader = new System.IO.StreamReader(filepath, utf8);
+            System.Text.Encoding encode = System.Text.Encoding.GetEncoding("gb2312");
+            System.IO.StreamReader reader = new System.IO.StreamReader(filepath, encode);
             string neirong = reader.ReadToEnd();
             reader.Close();
             TextBox1.Text = neirong;
@@ -73,7 +73,7 @@ namespace Site.admin
             Response.Write("<script language='javascript'>alert('" + (fsshibai ? "发送失败" : "发送成功") + "');window.location.href='ylfsong.aspx';</script>");
         }
         /*发送e-mail 的方法*/
-        private void fmail(string strpwd, string strmail)
+        private void fmail(string strbody, string strmail)
         {
             System.Net.Mail.MailMessage mm = new System.Net.Mail.MailMessage();
             mm.From = new System.Net.Mail.MailAddress("sender@portal.example", TextBox3.Text, System.Text.Encoding.UTF8);
@@ -83,7 +83,7 @@ namespace Site.admin
             mm.IsBodyHtml = false;
             mm.Priority = System.Net.Mail.MailPriority.High;
             mm.IsBodyHtml = true;
-            mm.Body = strpwd;
+            mm.Body = strbody;
             System.Net.Mail.SmtpClient sc = new System.Net.Mail.SmtpClient();
             sc.Credentials = new System.Net.NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
             try
@@ -100,10 +100,8 @@ namespace Site.admin
         //选择发送
         protected void Button2_Click(object sender, EventArgs e)
         {
-            string eee = TextBox1.Text;
-            string[] ss = eee.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            int loubian = ss.Length;
-            for (int i = 0; i < loubian; i++)
+            string[] ss = TextBox1.Text.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < ss.Length; i++)
             {
                 fmail(FreeTextBox1.Text, ss[i]);
             }
