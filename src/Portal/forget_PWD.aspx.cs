@@ -71,7 +71,6 @@ namespace Portal
             SmtpClient client = new SmtpClient();
             client.Credentials = new System.Net.NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
 
-            object userState = message;
             try
             {
                 message.To.Add( strmail); //接收者邮件集合

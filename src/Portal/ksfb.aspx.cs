@@ -34,7 +34,7 @@ namespace Portal {
             string fjj = Server.MapPath("~/up");
             try {
                 if (!System.IO.Directory.Exists(fjj)) {
-                    System.IO.DirectoryInfo kdf = System.IO.Directory.CreateDirectory(fjj);
+                    System.IO.Directory.CreateDirectory(fjj);
                     return true;
 
                 } else {
@@ -52,8 +52,7 @@ namespace Portal {
 
         protected void Button1_Click(object sender, EventArgs e) {
             if (FileUpload1.HasFile) {
-                bool pathok = pathwj();
-                if (pathok) {
+                if (pathwj()) {
                     string hz = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
                     string[] zlei = { ".jpg", ".jpeg", ".gif", ".png", ".GIF" };
                     this.ViewState["wname"] = "ggad";//不是图片时不带图片发布

@@ -59,9 +59,8 @@ namespace Site.admin
             StreamReader objReader = new StreamReader(filename, encode);
             string Text = objReader.ReadToEnd();
             objReader.Close();
-            string sa = tb.Text;
             StreamWriter sw = new StreamWriter(filename, false, encode);
-            sw.Write(sa);
+            sw.Write(tb.Text);
             sw.Flush();
             sw.Close();
             Response.Write("<script language='javascript'>alert('更新成功');window.location.href='taobao.aspx';</script>");
@@ -81,10 +80,9 @@ namespace Site.admin
             StreamReader objReader = new StreamReader(filename, encode);
             string Text = objReader.ReadToEnd();
             objReader.Close();
-            string sa = Text;
             string fname1 = Server.MapPath("~/taobao/index.htm");
             StreamWriter sw = new StreamWriter(fname1, false, encode);
-            sw.Write(sa);
+            sw.Write(Text);
             sw.Flush();
             sw.Close();
             Response.Write("<script language='javascript'>alert('更新成功');window.location.href='taobao.aspx';</script>");

@@ -72,9 +72,8 @@ namespace Site.admin
             StreamReader objReader = new StreamReader(filename, encode);
             string Text = objReader.ReadToEnd();
             objReader.Close();
-            string sa = tb.Text;
             StreamWriter sw = new StreamWriter(filename, false, encode);
-            sw.Write(sa);
+            sw.Write(tb.Text);
             sw.Flush();
             sw.Close();
 
@@ -87,8 +86,7 @@ namespace Site.admin
             StreamReader objReader = new StreamReader(filename, encode);
             string Text = objReader.ReadToEnd();
             objReader.Close();
-            string sa = TextBox1.Text;
-            Text = Text.Replace("$neir$", sa);
+            Text = Text.Replace("$neir$", TextBox1.Text);
             Text = Text.Replace("$title$", Label1.Text);
             string fname1 = mapfile("~/taobao/htm/", Request["id"] + ".htm");
             StreamWriter sw = new StreamWriter(fname1, false, encode);

@@ -113,7 +113,7 @@ namespace Site.admin {
             string fjj = Server.MapPath("~/up");
             try {
                 if (!Directory.Exists(fjj)) {
-                    DirectoryInfo kdf = Directory.CreateDirectory(fjj);
+                    Directory.CreateDirectory(fjj);
                     return true;
 
                 } else {
@@ -133,8 +133,7 @@ namespace Site.admin {
 
         protected void Button1_Click(object sender, EventArgs e) {
             if (FileUpload1.HasFile) {
-                bool pathok = pathwj();
-                if (pathok) {
+                if (pathwj()) {
                     string hz = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
                     string[] zlei = { ".jpg", ".jpeg", ".gif", ".png", ".GIF" };
                     this.ViewState["wname"] = this.ViewState["img"];//不是图片时保留原有的图片

@@ -103,8 +103,7 @@ namespace Site.user
                     dr.Close();
                     if (TextBox3.Text == TextBox4.Text && TextBox3.Text!="" && TextBox4.Text!="")
                     {
-                        int jyre;
-                        jyre = db.Gettj("update jyxxb set sh='no' where biaoshi='" + user + "'");
+                        db.Gettj("update jyxxb set sh='no' where biaoshi='" + user + "'");
                         int result = db.Gettj("update userlog set userpwd='" + TextBox4.Text.Replace("'", "''") + "',email='" + TextBox5.Text.Replace("'", "''") + "',city='" + TextBox13.Text.Replace("'", "''") + "',address='" + TextBox6.Text.Replace("'", "''") + "',jianjie='" + TextBox7.Text.Replace("'", "''") + "',name='" + TextBox8.Text.Replace("'", "''") + "',sex='" + strsex + "',tel='" + TextBox9.Text.Replace("'", "''") + "',shouj='" + TextBox10.Text.Replace("'", "''") + "',qq='" + TextBox11.Text.Replace("'", "''") + "',msn='" + TextBox12.Text.Replace("'", "''") + "' where username='" + user + "'");
                         if (result > 0)
                         {
@@ -130,8 +129,7 @@ namespace Site.user
             else
             {
                 DataAccess db = new DataAccess();
-                int jyre;
-                jyre = db.Gettj("update jyxxb set sh='no' where biaoshi='" + user + "'");
+                db.Gettj("update jyxxb set sh='no' where biaoshi='" + user + "'");
                 int result = db.Gettj("update userlog set email='" + TextBox5.Text.Replace("'", "''") + "',city='" + TextBox13.Text.Replace("'", "''") + "',address='" + TextBox6.Text.Replace("'", "''") + "',jianjie='" + TextBox7.Text.Replace("'", "''") + "',name='" + TextBox8.Text.Replace("'", "''") + "',sex='" + strsex + "',tel='" + TextBox9.Text.Replace("'", "''") + "',shouj='" + TextBox10.Text.Replace("'", "''") + "',qq='" + TextBox11.Text.Replace("'", "''") + "',msn='" + TextBox12.Text.Replace("'", "''") + "' where username='" + user + "'");
                 if (result > 0)
                 {

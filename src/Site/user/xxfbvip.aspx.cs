@@ -112,7 +112,7 @@ namespace Site.user
             {
                 if (!System.IO.Directory.Exists(path))
                 {
-                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(path);
+                    System.IO.Directory.CreateDirectory(path);
                     return true;
                 }
                 return true;
@@ -127,8 +127,7 @@ namespace Site.user
              
             if (FileUpload1.HasFile)
             {
-                bool pathci = pathwj();
-                if(pathci==true)
+                if(pathwj()==true)
                 { 
                 string fname;
                 string fextension = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();

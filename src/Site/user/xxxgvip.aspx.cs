@@ -226,7 +226,7 @@ namespace Site.user
             {
                 if (!Directory.Exists(path))
                 {
-                    System.IO.DirectoryInfo di = Directory.CreateDirectory(path);
+                    Directory.CreateDirectory(path);
                     return true;
                 }
                 else
@@ -244,8 +244,7 @@ namespace Site.user
         {
             if (FileUpload1.HasFile == true)
             {
-                bool tt = pathwj();
-                if (tt == true)
+                if (pathwj() == true)
                 {
                     string path;
                     string ext = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
