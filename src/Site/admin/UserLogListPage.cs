@@ -41,7 +41,7 @@ namespace Site.admin
         {
             string px = "select * from userlog order by id desc";
             int start = Convert.ToInt32(Label2.Text);
-            DataAccess db = new DataAccess(); DataSet ds = db.getdataset("" + px + "");
+            DataAccess db = new DataAccess(); DataSet ds = db.getdataset(px);
             PagedDataSource maxpx = new PagedDataSource();
             maxpx.DataSource = ds.Tables[0].DefaultView;
             maxpx.AllowPaging = true;

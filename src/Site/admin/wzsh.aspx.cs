@@ -59,9 +59,9 @@ namespace Site.admin
             curindex = System.Convert.ToInt32(Label2.Text);
             ////获得要显示的数据
             DataAccess zj = new DataAccess();
-            DataSet show = zj.getdataset(sql);
+            DataSet ds = zj.getdataset(sql);
             PagedDataSource ps = new PagedDataSource();
-            ps.DataSource = show.Tables[0].DefaultView;
+            ps.DataSource = ds.Tables[0].DefaultView;
             ps.AllowPaging = true;
 
             ps.PageSize = 35;

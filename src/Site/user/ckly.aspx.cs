@@ -48,9 +48,9 @@ namespace Site.user
             int curindex = System.Convert.ToInt32(Label2.Text);
             ////获得要显示的数据
             DataAccess zj = new DataAccess();
-            DataSet show = zj.getdataset("select * from book where sh='yes' and biaoshi='" + Session["useradmin"].ToString().Replace("'", "''") + "' and biaoshi2='geren' order by id desc");
+            DataSet ds = zj.getdataset("select * from book where sh='yes' and biaoshi='" + Session["useradmin"].ToString().Replace("'", "''") + "' and biaoshi2='geren' order by id desc");
             PagedDataSource ps = new PagedDataSource();
-            ps.DataSource = show.Tables[0].DefaultView;
+            ps.DataSource = ds.Tables[0].DefaultView;
             ps.AllowPaging = true;
 
             ps.PageSize = 15;
